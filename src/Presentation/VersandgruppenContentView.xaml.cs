@@ -4,7 +4,7 @@ using CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Shared;
 
 namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
 {
-    public partial class VersandgruppenContentView : UserControl, IViewFor<VersandgruppenViewModel>
+    internal partial class VersandgruppenContentView : UserControl, IViewFor<VersandgruppenViewModel>
     {
         #region Constructor
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CYLATRO.Data.Contracts;
-using CYLATRO.Data.Contracts.TransferObjects.Account;
 using CYLATRO.Data.Contracts.TransferObjects.Amazon;
 using CYLATRO.Shared.Extensions;
 using CYLATRO.Wawi.Contracts;

@@ -33,6 +33,17 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         }
 
         /// <summary>
+        /// Die Fehler, die <see cref="ValidateVersandgruppen"/> als Int zurückgibt.
+        /// </summary>
+        internal enum ValidationResult
+        {
+            ContainsNoVersandgruppen = 0,
+            ContainsDuplicateNameAndUser = 1,
+            ContainsNotExsistingUser = 2,
+            ContainsEmptyNameOrUser = 3
+        }
+
+        /// <summary>
         /// Speichert die Änderungen.
         /// </summary>
         internal bool SaveChanges()

@@ -9,6 +9,11 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Liste
     {
         private readonly VersandgruppenListController _controller;
 
+        public AddNewVersandGruppeCommand(VersandgruppenListController controller)
+        {
+            _controller = controller;
+        }
+
         public override void Execute(object parameter)
         {
             _controller.AddNewVersandGruppe();

@@ -7,6 +7,11 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Liste
     {
         private readonly VersandgruppenListController _controller;
 
+        public RemoveVersandgruppeCommand(VersandgruppenListController controller)
+        {
+            _controller = controller;
+        }
+
         /// <summary>
         /// Refuses execution without a selected row, so Execute may dereference the parameter.
         /// </summary>

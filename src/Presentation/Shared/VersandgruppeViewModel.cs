@@ -1,6 +1,5 @@
 using CYLATRO.Data.Contracts.Annotations;
 using CYLATRO.Data.Contracts.Keys;
-using CYLATRO.Data.Contracts.Model;
 using CYLATRO.Mvvm.ViewModel;
 using System;
 using System.Collections.Generic;
