@@ -47,6 +47,9 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
 
             // Initialize view model.
             ViewModel = new VersandgruppenViewModel(_versandgruppenListController.ViewModel);
+
+            // Reflect the list's current row in the view model.
+            _versandgruppenListController.CurrentItemChanged += (sender, e) => ViewModel.IsVersandgruppeSelected = e.CurrentItem != null;
         }
 
         #endregion
