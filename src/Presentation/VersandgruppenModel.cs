@@ -64,12 +64,12 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         internal int ValidateVersandgruppen()
         {
             // Only modified items are checked for names and existence. The missing-account check
-            // further down covers every group. Returns 1 for a name clash, 2 for a missing group,
-            // 3 for a missing account, and -1 when nothing is found.
+            // further down covers every group. Returns 1 for the same name on the same account, 2
+            // for a missing group, 3 for a missing account, and -1 when nothing is found.
             foreach (var changeSetModifiedItem in InMemory.GetChangeSet().ModifiedItems)
             {
                 // Welcher Fehler Typ 1
-                if (Versandgruppen.Any(x => x.Name.Equals(changeSetModifiedItem.Name, StringComparison.OrdinalIgnoreCase) && x.AmazonUserKey.Equals(x.AmazonUserKey) && !changeSetModifiedItem.VersandgruppeKey.Equals(x.VersandgruppeKey)))
+                if (Versandgruppen.Any(x => x.Name.Equals(changeSetModifiedItem.Name, StringComparison.OrdinalIgnoreCase) && x.AmazonUserKey == changeSetModifiedItem.AmazonUserKey && !changeSetModifiedItem.VersandgruppeKey.Equals(x.VersandgruppeKey)))
                 {
                     return 1;
                 }
