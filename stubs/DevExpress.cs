@@ -2,6 +2,7 @@
 // views and view models name. They only let the views build: WPF does not run here, and they draw
 // nothing. Bound properties are dependency properties.
 using System.Collections;
+using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
@@ -46,6 +47,22 @@ namespace DevExpress.Xpf.Editors
     public class SearchControl : Control
     {
     }
+
+    public class ComboBoxEditSettings : FrameworkElement
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
+            nameof(ItemsSource), typeof(IEnumerable), typeof(ComboBoxEditSettings));
+
+        public IEnumerable ItemsSource
+        {
+            get => (IEnumerable)GetValue(ItemsSourceProperty);
+            set => SetValue(ItemsSourceProperty, value);
+        }
+
+        public string DisplayMember { get; set; }
+
+        public string ValueMember { get; set; }
+    }
 }
 
 namespace DevExpress.Xpf.Grid
@@ -63,7 +80,25 @@ namespace DevExpress.Xpf.Grid
             set => SetValue(ItemsSourceProperty, value);
         }
 
+        public static readonly DependencyProperty CurrentItemProperty = DependencyProperty.Register(
+            nameof(CurrentItem), typeof(object), typeof(GridControl));
+
+        public object CurrentItem
+        {
+            get => GetValue(CurrentItemProperty);
+            set => SetValue(CurrentItemProperty, value);
+        }
+
+        public Collection<GridColumn> Columns { get; } = new Collection<GridColumn>();
+
         public TableView View { get; set; }
+    }
+
+    public class GridColumn
+    {
+        public string FieldName { get; set; }
+
+        public ComboBoxEditSettings EditSettings { get; set; }
     }
 
     public class TableView : FrameworkElement

@@ -9,7 +9,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         #region Constructor
 
         /// <summary>
-        /// The view is empty and only serves as the view type for VersandgruppenViewModel.
+        /// The view of the dialog's content: shows the list view for VersandgruppenViewModel.ListViewModel.
         /// </summary>
         public VersandgruppenContentView()
         {
