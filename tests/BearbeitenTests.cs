@@ -2,9 +2,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using System.Windows.Input;
-using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Contracts.Windows;
+using CYLATRO.Wawi.Contracts.Windows.Dialog;
 using CYLATRO.Wawi.Contracts.Windows.MessageBox;
 using CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Shared;
 using Xunit;
@@ -58,8 +57,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Tests
             var umbenannt = host.Row("Versandgruppe 1");
             umbenannt.Name = "Standard";
             umbenannt.Konto = TestHost.KontoDe;
-            ((ICommand)host.ViewModel.ListViewModel.Commands.AddNewVersandGruppeCommand).Execute(null);
-            host.Rows.Last().Konto = TestHost.KontoUk;
+            host.AddGroup().Konto = TestHost.KontoUk;
 
             host.Execute(DialogResult.OK);
 
@@ -76,8 +74,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Tests
         {
             var host = new TestHost();
             var stored = host.Stored();
-            ((ICommand)host.ViewModel.ListViewModel.Commands.AddNewVersandGruppeCommand).Execute(null);
-            var neu = host.Rows.Last();
+            var neu = host.AddGroup();
             neu.Name = "Standard";
 
             host.Execute(DialogResult.OK);

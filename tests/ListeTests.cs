@@ -12,15 +12,13 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Tests
         public void AddCreatesFirstFreeNameWithoutAccountAndSelectsIt()
         {
             var host = new TestHost();
-            var list = host.ViewModel.ListViewModel;
             Assert.False(host.ViewModel.IsVersandgruppeSelected);
 
-            ((ICommand)list.Commands.AddNewVersandGruppeCommand).Execute(null);
+            var neu = host.AddGroup();
 
-            var neu = host.Rows.Last();
             Assert.Equal("Versandgruppe 2", neu.Name);
             Assert.Null(neu.Konto);
-            Assert.Same(neu, list.ListViewModel.CurrentItem);
+            Assert.Same(neu, host.ViewModel.ListViewModel.ListViewModel.CurrentItem);
             Assert.True(host.ViewModel.IsVersandgruppeSelected);
         }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Input;
 using CYLATRO.Data.Contracts.Keys;
 using CYLATRO.Data.Contracts.TransferObjects.Amazon;
 using CYLATRO.Data.DataGateway.Contracts.Amazon;
@@ -67,6 +68,13 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Tests
         public VersandgruppeViewModel Row(string name) => Rows.Single(row => row.Name == name);
 
         public List<(string Name, AmazonUserKey Konto)> Stored() => Store.GetVersandgruppen().Select(dto => (dto.Name, dto.AmazonUserKey)).ToList();
+
+        /// <summary>Runs the list's Add command as its button does and returns the new row.</summary>
+        public VersandgruppeViewModel AddGroup()
+        {
+            ((ICommand)ViewModel.ListViewModel.Commands.AddNewVersandGruppeCommand).Execute(null);
+            return Rows.Last();
+        }
 
         public void Execute(DialogResult command) => Dialog.Execute(Dialog.DialogCommands.Single(c => c.DialogResult == command));
     }
