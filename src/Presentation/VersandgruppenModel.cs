@@ -19,7 +19,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
 
         private VersandGruppenSessionData sessionData;
 
-        private ChangeTrackingCollection<Versandgruppe> myVar;
+        private ChangeTrackingCollection<Versandgruppe> inMemory;
 
         /// <summary>
         /// Initialisiert eine neue Instanz der <see cref="VersandgruppenModel"/> Klasse.
@@ -182,10 +182,10 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         {
             // The account list is loaded on the first call and cached for the lifetime of this
             // model.
-            return sessionData ?? (sessionData = BuildItemDetailSessionData(amazonUserDataGateway));
+            return sessionData ?? (sessionData = BuildSessionData(amazonUserDataGateway));
         }
 
-        private VersandGruppenSessionData BuildItemDetailSessionData(IAmazonUserDataGateway accountDataGateway)
+        private VersandGruppenSessionData BuildSessionData(IAmazonUserDataGateway accountDataGateway)
         {
             var accounts = accountDataGateway.GetAmazonUsersList().ToList();
             return new VersandGruppenSessionData(accounts);
@@ -226,7 +226,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         /// All model operations share this collection. Before LoadVersandGruppenFromStore it is
         /// null.
         /// </summary>
-        private ChangeTrackingCollection<Versandgruppe> InMemory { get => myVar; set => myVar = value; }
+        private ChangeTrackingCollection<Versandgruppe> InMemory { get => inMemory; set => inMemory = value; }
     }
 
     internal sealed class VersandGruppenSessionData
