@@ -71,20 +71,20 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
                 // Welcher Fehler Typ 1
                 if (Versandgruppen.Any(x => x.Name.Equals(changeSetModifiedItem.Name, StringComparison.OrdinalIgnoreCase) && x.AmazonUserKey == changeSetModifiedItem.AmazonUserKey && !changeSetModifiedItem.VersandgruppeKey.Equals(x.VersandgruppeKey)))
                 {
-                    return 1;
+                    return (int)ValidationResult.ContainsDuplicateNameAndUser;
                 }
 
                 // Welcher Fehler Typ 2
                 if (!changeSetModifiedItem.IsNew() && !Versandgruppen.Any(x => x.VersandgruppeKey.Equals(changeSetModifiedItem.VersandgruppeKey)))
                 {
-                    return 2;
+                    return (int)ValidationResult.ContainsNotExsistingUser;
                 }
             }
 
             // Welcher Fehlertype 3
             if (Versandgruppen.Any(versandgruppe => versandgruppe.AmazonUserKey == null))
             {
-                return 3;
+                return (int)ValidationResult.ContainsEmptyNameOrUser;
             }
 
             return -1;
