@@ -71,14 +71,12 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         /// </summary>
         private AmazonVersandgruppeDto CreateAmazonVersandgruppeToSave(VersandgruppeViewModel vm)
         {
-            var vg = new AmazonVersandgruppeDto()
+            return new AmazonVersandgruppeDto()
             {
                 AmazonVersandgruppeKey = vm.VersandgruppeKey,
                 AmazonUserKey = vm.Konto,
                 Name = vm.Name
             };
-
-            return vg;
         }
         #endregion
 

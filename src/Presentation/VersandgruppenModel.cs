@@ -128,8 +128,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
                 Name = uniqueVersandgruppenName
             };
 
-            var result = AddVersandGruppe(BuildVersandGruppe(versandgruppenDto));
-            return result;
+            return AddVersandGruppe(BuildVersandGruppe(versandgruppenDto));
         }
 
         /// <summary>
@@ -213,8 +212,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         internal bool RemoveAllowed(AmazonVersandgruppeKey key)
         {
             // Throws if the key is unknown. Removal is allowed only when the group has no offers.
-            var articles = InMemory.Single(ka => ka.VersandgruppeKey == key).HasAngebote;
-            return !articles;
+            return !InMemory.Single(ka => ka.VersandgruppeKey == key).HasAngebote;
         }
 
         /// <summary>
