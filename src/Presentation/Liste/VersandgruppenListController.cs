@@ -35,7 +35,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Liste
             ViewModel = new VersandgruppenListViewModel(_versandgruppeListViewController.ViewModel, new VersandgruppenListCommands(this));
         }
 
-        internal void RemoveVersandGruppe(CYLATRO.Data.Contracts.Keys.AmazonVersandgruppeKey key)
+        internal void RemoveVersandGruppe(AmazonVersandgruppeKey key)
         {
             // Refused while an account still uses the group; the user is told and nothing is
             // changed.
@@ -51,18 +51,16 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Liste
             {
                 // First throws if no row carries the key, so the row must still be present after a
                 // successful model removal.
-                var listDataSourceToRemove = _dataSource.First(k => k.VersandgruppeKey == key);
-                _dataSource.Remove(listDataSourceToRemove);
+                _dataSource.Remove(_dataSource.First(k => k.VersandgruppeKey == key));
             }
         }
 
         internal void AddNewVersandGruppe()
         {
-            var newModel = _model.CreateVersandGruppe();
-            Func<IEnumerable<VersandgruppeViewModel>> getFunc = () => { return _dataSource; };
+            var newVersandgruppe = _model.CreateVersandGruppe();
             // Konto and Name are set after the rules are registered, so a new row is checked from
             // its first values.
-            var vm = new VersandgruppeViewModel(newModel.VersandgruppeKey, getFunc) { Konto = newModel.AmazonUserKey, Name = newModel.Name };
+            var vm = new VersandgruppeViewModel(newVersandgruppe.VersandgruppeKey, _getAllVersandGruppenFunc) { Konto = newVersandgruppe.AmazonUserKey, Name = newVersandgruppe.Name };
             _dataSource.Add(vm);
             // Selecting the row lets the user edit the fresh group at once.
             Select(vm);
@@ -77,8 +75,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Liste
         {
             // Deferred query: view models are created anew each time the data source enumerates
             // it.
-            var versandGruppenDataSource = _model.Versandgruppen.Select(k => new VersandgruppeViewModel(k.VersandgruppeKey, () => _getAllVersandGruppenFunc()) { Konto = k.AmazonUserKey, Name = k.Name });
-            return versandGruppenDataSource;
+            return _model.Versandgruppen.Select(k => new VersandgruppeViewModel(k.VersandgruppeKey, _getAllVersandGruppenFunc) { Konto = k.AmazonUserKey, Name = k.Name });
         }
 
         protected override void OnInitialize()
@@ -88,7 +85,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Liste
             // Order matters: the list is initialized and its layout loaded before data is loaded
             // from the store and pushed into the source.
             _versandgruppeListViewController.Initialize();
-            _versandgruppeListViewController.LoadListLayoutForCurrentUser(CYLATRO.Data.Contracts.Keys.DefinedListViewLayoutKeys.VersandgruppenListe);
+            _versandgruppeListViewController.LoadListLayoutForCurrentUser(DefinedListViewLayoutKeys.VersandgruppenListe);
             _model.LoadVersandGruppenFromStore();
             _dataSource.RefreshData();
         }
