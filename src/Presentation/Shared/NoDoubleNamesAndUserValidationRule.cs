@@ -40,7 +40,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Shared
             var versandGruppenNames = validationRuleGrid.getVersandGruppen().Select(versandGruppe => versandGruppe.Name).ToList();
             // This strict check fails on any existing match, so it fits a name that is not yet in
             // the list.
-            var validationError = ValidateNameForEmptyValue(name, versandGruppenNames);
+            var validationError = ValidateNameUnused(name, versandGruppenNames);
 
             if (validationError == ValidationConstants.NoError())
             {
@@ -60,9 +60,9 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Shared
 
             if (propertyName == nameof(VersandgruppeViewModel.Name))
             {
-                var nameProperty = allItems.Select(x => x.Name).ToList();
+                var names = allItems.Select(x => x.Name).ToList();
                 // The object being validated is part of this list, so its own name appears once.
-                return ValidateNameDouble(validationObject.Name, nameProperty);
+                return ValidateNameDouble(validationObject.Name, names);
             }
 
             return ValidationConstants.NoError();
@@ -81,7 +81,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Shared
         /// <summary>
         /// Checks if the given name already exists in the given list of names.
         /// </summary>
-        private static string ValidateNameForEmptyValue(string name, IList os)
+        private static string ValidateNameUnused(string name, IList names)
         {
             var nameIsEmpty = string.IsNullOrWhiteSpace(name);
             if (nameIsEmpty)
@@ -91,7 +91,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Shared
 
             // Case-insensitive: "versandgruppe 1" clashes with "Versandgruppe 1". The list must
             // contain only strings, or Cast throws.
-            var nameIsUsed = os.Cast<string>().Any(item => item.Equals(name, StringComparison.OrdinalIgnoreCase));
+            var nameIsUsed = names.Cast<string>().Any(item => item.Equals(name, StringComparison.OrdinalIgnoreCase));
             if (nameIsUsed)
             {
                 return XAmazon.VersandGruppenStamm.Validate.NameExistiert;
@@ -103,7 +103,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Shared
         /// <summary>
         /// Checks if the given name occurs more than once in the given list of names.
         /// </summary>
-        private static string ValidateNameDouble(string name, IList os)
+        private static string ValidateNameDouble(string name, IList names)
         {
             // Null, empty and whitespace-only names are rejected before the duplicate check.
             var nameIsEmpty = string.IsNullOrWhiteSpace(name);
@@ -114,7 +114,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation.Shared
 
             // Needs more than one match because the item's own name is in the list. With "A", "a"
             // and "B", the name "A" counts 2 and fails, while "B" counts 1 and passes.
-            var nameIsUsed = os.Cast<string>().Count(item => item.Equals(name, StringComparison.OrdinalIgnoreCase)) > 1;
+            var nameIsUsed = names.Cast<string>().Count(item => item.Equals(name, StringComparison.OrdinalIgnoreCase)) > 1;
             if (nameIsUsed)
             {
                 return XAmazon.VersandGruppenStamm.Validate.NameExistiert;
