@@ -97,7 +97,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         public bool Remove(AmazonVersandgruppeKey versandgruppeKey)
         {
             // Single throws if no group or more than one group has this key.
-            return InMemory.Remove(InMemory.Single(ka => ka.VersandgruppeKey == versandgruppeKey));
+            return InMemory.Remove(InMemory.Single(versandgruppe => versandgruppe.VersandgruppeKey == versandgruppeKey));
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace CYLATRO.Wawi.Marktplatzverwaltung.Versandgruppen.Presentation
         internal bool RemoveAllowed(AmazonVersandgruppeKey key)
         {
             // Throws if the key is unknown. Removal is allowed only when the group has no offers.
-            return !InMemory.Single(ka => ka.VersandgruppeKey == key).HasAngebote;
+            return !InMemory.Single(versandgruppe => versandgruppe.VersandgruppeKey == key).HasAngebote;
         }
 
         /// <summary>
